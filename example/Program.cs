@@ -47,7 +47,7 @@ public static class Program {
 		doll.transform.position = new Vector3 (0, 100, 100);
 		for (int count = 0; limbTags.Length > count; count++) {
 			string limbTag = limbTags [count];
-			new GameObject ("protagonist " + limbTag) { tag = limbTag };
+			new GameObject ("protagonist " + limbTag) { tag = limbTag }.transform.localEulerAngles = new Vector3 (0, 10 * count, 0);
 			var limb = new GameObject ("voodoo " + limbTag);
 			limb.transform.parent = doll.transform;
 			var box = new GameObject (limbTag + " box") { tag = limbTag + "Box" };

@@ -4,8 +4,6 @@ using UnityEngine;
 using Xunit;
 
 public class GameTests {
-	static readonly Vector3 zero = new Vector3 (0, 0, 0);
-
 	static void Run (params string[] lines)
 	{
 		foreach (var line in lines)
@@ -26,6 +24,8 @@ public class GameTests {
 	public void StartScreenClickLoadsTutorial ()
 	{
 		Program.Load ("Start");
+		Run ("", "W+ 5,5");
+		Assert.Equal ("Start", Application.loadedLevelName);
 		Run ("M+");
 		Assert.Equal ("Tutorial", Application.loadedLevelName);
 	}
@@ -34,6 +34,8 @@ public class GameTests {
 	public void TutorialClickLoadsMainLevel ()
 	{
 		Program.Load ("Tutorial");
+		Run ("", "M-");
+		Assert.Equal ("Tutorial", Application.loadedLevelName);
 		Run ("M+");
 		Assert.Equal ("mainLevel", Application.loadedLevelName);
 	}
@@ -49,13 +51,26 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void FReleasedSwapsControlToDoll ()
+	public void FFreezesAndUnfreezesWalking ()
+	{
+		Program.Load ("mainLevel");
+		Run ("D+", "D-", "F+", "D+");
+		Assert.Equal ("stance", Clip ());
+		Run ("F+", "D+");
+		Assert.Equal ("Walk", Clip ());
+	}
+
+	[Fact]
+	public void FReleasedSwapsControlToDollAndBack ()
 	{
 		Program.Load ("mainLevel");
 		Run ("F-");
 		Assert.Equal (new[] { false, false, false, false }, ControlsEnabled ());
 		Assert.Equal ("up", Clip ());
 		Assert.Equal (new Vector3 (-45, 0, 0), Angles ("Main Camera"));
+		Run ("F-");
+		Assert.Equal (new[] { true, true, true, true }, ControlsEnabled ());
+		Assert.Equal ("down", Clip ());
 	}
 
 	[Fact]
@@ -64,18 +79,33 @@ public class GameTests {
 		Program.Load ("mainLevel");
 		Run ("300,100", "M+", "302,103", "", "");
 		Assert.Equal (new Vector3 (-2, 0, -2), Angles ("voodoo RightLeg"));
-		Assert.Equal (new Vector3 (-2, 0, -2), Angles ("protagonist RightLeg"));
-		Assert.Equal (zero, Angles ("protagonist LeftLeg"));
+		Assert.Equal (new Vector3 (-2, 20, -2), Angles ("protagonist RightLeg"));
+		Assert.Equal (new Vector3 (0, 30, 0), Angles ("protagonist LeftLeg"));
+	}
+
+	[Fact]
+	public void DragNeedsAHitBoxAndEndsOnRelease ()
+	{
+		Program.Load ("mainLevel");
+		Run ("250,100", "M+", "250,90", "", "");
+		Assert.Equal (new Vector3 (0, 10, 0), Angles ("protagonist LeftArm"));
+		Assert.Equal (new Vector3 (0, 20, 0), Angles ("protagonist RightLeg"));
+		Run ("200,100", "M+", "200,90", "", "", "M-", "", "");
+		Assert.Equal (new Vector3 (2, 10, 0), Angles ("protagonist LeftArm"));
 	}
 
 	[Fact]
 	public void RReleasedRestoresLimbs ()
 	{
 		Program.Load ("mainLevel");
-		Run ("500,100", "M+", "500,110", "", "M-");
-		Assert.Equal (new Vector3 (-1, 0, 0), Angles ("protagonist Chest"));
+		string[] limbs = { "RightArm", "LeftArm", "RightLeg", "LeftLeg", "Chest" };
+		Func<Vector3[]> pose = () => Array.ConvertAll (limbs, limb => Angles ("protagonist " + limb));
+		var start = pose ();
+		for (int count = 0; limbs.Length > count; count++)
+			Run (100 * count + 100 + ",100", "M+", 100 * count + 100 + ",110", "", "M-");
+		Assert.All (pose (), (angles, count) => Assert.NotEqual (start [count], angles));
 		Run ("R-");
-		Assert.Equal (zero, Angles ("protagonist Chest"));
+		Assert.Equal (start, pose ());
 	}
 
 	[Fact]
@@ -93,6 +123,16 @@ public class GameTests {
 		Program.Load ("mainLevel");
 		Run ("Player_1>End_Trigger");
 		Assert.Equal ("End", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void TriggersIgnoreOtherColliders ()
+	{
+		Program.Load ("mainLevel");
+		Run ("Table>Table_Trigger ByeFloor>End_Trigger");
+		Assert.NotNull (GameObject.Find ("ByeFloor"));
+		Assert.NotNull (GameObject.Find ("Table"));
+		Assert.Equal ("mainLevel", Application.loadedLevelName);
 	}
 
 	[Fact]
