@@ -15,7 +15,7 @@ public static class Program {
 			Console.WriteLine (Application.loadedLevelName);
 			foreach (var o in GameObject.scene) {
 				var off = o.components.OfType<Behaviour> ().Where (b => !b.enabled).Select (b => "off:" + b.GetType ().Name);
-				Console.WriteLine ("  " + string.Join (" ", off.Prepend (o.animation?.clip).Prepend (o.transform.localEulerAngles.ToString ()).Prepend (o.name).Where (s => s != null)));
+				Console.WriteLine ("  " + string.Join (" ", new[] { o.name, o.transform.localEulerAngles.ToString (), o.animation?.clip }.Concat (off).Where (s => s != null)));
 			}
 		}
 	}
