@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Plays "Walk" while a movement key is held and "stance" on release; F freezes this switching.
+/// Plays "Walk" while a movement key is held and "stance" once all are released; F freezes this switching.
 /// </summary>
 public class Animate : MonoBehaviour {
 
@@ -20,8 +20,10 @@ public class Animate : MonoBehaviour {
 			}
 			
 			if (Input.GetKeyUp (KeyCode.W) || Input.GetKeyUp (KeyCode.A) || Input.GetKeyUp (KeyCode.S) || Input.GetKeyUp (KeyCode.D)) {
-				keypress = false;
-				animation.Play ("stance");
+				keypress = Input.GetKey (KeyCode.W) || Input.GetKey (KeyCode.A) || Input.GetKey (KeyCode.S) || Input.GetKey (KeyCode.D);
+				if (keypress == false) {
+					animation.Play ("stance");
+				}
 			}
 			
 			if (keypress == true) {

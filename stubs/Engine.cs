@@ -161,12 +161,13 @@ namespace UnityEngine {
 		}
 	}
 
-	// The host reports each frame's presses and releases; PlayerLoop.Run clears them.
+	// The host reports each frame's presses and releases; PlayerLoop.Run keeps the held keys and clears the rest.
 	public static class Input {
 		public static Vector3 mousePosition;
-		public static HashSet<KeyCode> keysDown = new HashSet<KeyCode> (), keysUp = new HashSet<KeyCode> ();
+		public static HashSet<KeyCode> keysDown = new HashSet<KeyCode> (), keysUp = new HashSet<KeyCode> (), keysHeld = new HashSet<KeyCode> ();
 		public static bool mouseDown, mouseUp;
 
+		public static bool GetKey (KeyCode key) => keysHeld.Contains (key);
 		public static bool GetKeyDown (KeyCode key) => keysDown.Contains (key);
 		public static bool GetKeyUp (KeyCode key) => keysUp.Contains (key);
 		public static bool GetMouseButtonDown (int button) => button == 0 && mouseDown;
@@ -187,6 +188,8 @@ namespace UnityEngine {
 	public static class PlayerLoop {
 		public static void Run ()
 		{
+			Input.keysHeld.UnionWith (Input.keysDown);
+			Input.keysHeld.ExceptWith (Input.keysUp);
 			var behaviours = GameObject.scene.SelectMany (o => o.components.OfType<MonoBehaviour> ()).ToList ();
 			foreach (var behaviour in behaviours.Where (b => b.enabled && !b.started)) {
 				behaviour.started = true;

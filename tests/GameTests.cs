@@ -4,6 +4,8 @@ using UnityEngine;
 using Xunit;
 
 public class GameTests {
+	public GameTests () { Input.keysHeld.Clear (); }
+
 	static void Run (params string[] lines)
 	{
 		foreach (var line in lines)
@@ -47,6 +49,10 @@ public class GameTests {
 		Run ("W+");
 		Assert.Equal ("Walk", Clip ());
 		Run ("W-");
+		Assert.Equal ("stance", Clip ());
+		Run ("W+ A+", "W-");
+		Assert.Equal ("Walk", Clip ());
+		Run ("A-");
 		Assert.Equal ("stance", Clip ());
 	}
 
