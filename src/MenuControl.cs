@@ -4,10 +4,10 @@ using UnityEngine;
 /// F swaps control between walking and the voodoo doll by toggling movement and look components.
 /// </summary>
 public class MenuControl : MonoBehaviour {
-	private bool voodooActive = true;
+	private bool walkingActive = true;
 	private GameObject voodooDoll;
 	private GameObject person;
-	private bool temp;
+	private bool lookAtDoll;
 	
 	// Use this for initialization
 	void Start () {
@@ -27,20 +27,20 @@ public class MenuControl : MonoBehaviour {
 			GameObject.Find ("Player 1").GetComponent<FPSInputController> ().enabled =  GameObject.Find ("Player 1").GetComponent<FPSInputController> ().enabled ? false : true;
 			GameObject.Find ("Main Camera").GetComponent<MouseLook> ().enabled =  GameObject.Find ("Main Camera").GetComponent<MouseLook> ().enabled ? false : true;
 			
-			// temp keeps the camera aimed at the doll every frame while voodoo control is on.
-			if (voodooActive) {
+			// lookAtDoll keeps the camera aimed at the doll every frame while voodoo control is on.
+			if (walkingActive) {
 				person.animation.Play ("up");
-				temp = true;
+				lookAtDoll = true;
 			} else {
-				temp = false;
+				lookAtDoll = false;
 				person.animation.Play ("down");
 			}
 			
-			voodooActive  = !voodooActive;
+			walkingActive  = !walkingActive;
 		}
 
-		if (temp) {
-			// Main must be assigned in the inspector, or this throws once temp is true.
+		if (lookAtDoll) {
+			// Main must be assigned in the inspector, or this throws once lookAtDoll is true.
 			Main.transform.LookAt (voodooDoll.transform.position);
 
 		}
