@@ -19,7 +19,7 @@ public class VoodooLimbsControl : MonoBehaviour {
 	public string limbTag;
 	public string hitBox;
 	
-	private bool key= false;
+	private bool dragging= false;
 	
 	// Use this for initialization
 	void Start () {
@@ -41,7 +41,7 @@ public class VoodooLimbsControl : MonoBehaviour {
 			// A drag starts only when the click ray first hits a collider tagged hitBox.
 			if (Physics.Raycast (ray, out hit) && hit.transform.tag == hitBox) {
 				
-				key = true;
+				dragging = true;
 				startPosy = Input.mousePosition.y;
 				startPosx = Input.mousePosition.x;
 			}
@@ -49,11 +49,11 @@ public class VoodooLimbsControl : MonoBehaviour {
 		
 		if (Input.GetMouseButtonUp (0)) {
 			
-			key = false;
+			dragging = false;
 			
 		}
 		
-		if (key) {				
+		if (dragging) {				
 			
 			// currentPos holds last frame's mouse position, so this is the per-frame movement,
 			// reversed.
