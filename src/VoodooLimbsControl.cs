@@ -55,8 +55,8 @@ public class VoodooLimbsControl : MonoBehaviour {
 		
 		if (dragging) {				
 			
-			// currentPos holds last frame's mouse position, so this is the per-frame movement,
-			// reversed.
+			// currentPos holds last frame's mouse position, so this is its offset from the press
+			// point, reversed.
 			float diffy = startPosy - currentPosy;
 			float diffx = startPosx - currentPosx;
 			
@@ -107,7 +107,7 @@ public class VoodooLimbsControl : MonoBehaviour {
 			}								
 		}
 		
-		// Read after the drag step so next frame's difference measures this frame's motion.
+		// Read after the drag step, so next frame compares the press point with this position.
 		currentPosy = Input.mousePosition.y;
 		currentPosx = Input.mousePosition.x;
 	}																				
